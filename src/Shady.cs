@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Shady : MonoBehaviour
+{
+
+    private bool inside;
+    private bool gotItem;
+    private GameObject coso;
+    public Transform item;
+    public Transform spawnPoint;
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "Wobby")
+        {
+            inside = true;
+            coso = other.gameObject;
+        }
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "Wobby")
+        {
+            inside = false;
+            coso = null;
+        }
+    }
+
+    void Update()
+    {
+        // Accepts a held Coin from a Wobby-tagged object inside the trigger. gotItem limits the
+        // spawn to once, since this object stays.
+        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto.name == "Coin")
+        {
+            ItemManagement.Instance.objeto = null;
+            Destroy(coso);
+            gotItem = true;
+            Instantiate(item, spawnPoint.position, spawnPoint.rotation);
+        }
+    }
+}
