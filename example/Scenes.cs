@@ -109,6 +109,7 @@ public static class Scenes
         Monster<Swaggy>(-8);
         Monster<Toots>(0);
         Monster<Wobby>(8);
+        // End lies behind the start.
         Zone<End>("End", 0, 1, -10, 0);
         Label("Held", "").AddComponent<WhatItem>();
     }
