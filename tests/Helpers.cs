@@ -16,6 +16,9 @@ static class Game
 
     public static Vector3 At(string name) => Find(name).transform.position;
 
-    public static bool[] Shown(string name) =>
-        Enumerable.Range(0, Find(name).transform.childCount).Select(i => Find(name).transform.GetChild(i).gameObject.activeSelf).ToArray();
+    public static bool[] Shown(string name)
+    {
+        var parent = Find(name).transform;
+        return Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject.activeSelf).ToArray();
+    }
 }

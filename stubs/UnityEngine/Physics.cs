@@ -39,6 +39,8 @@ namespace UnityEngine
     {
         public void Move(Vector3 motion)
         {
+            var solid = Physics.Colliders().Where(c => !c.isTrigger && c.transform.root != transform.root).ToList();
+            bool Blocked(Vector3 step) => solid.Any(c => Overlaps(c, transform.position + step));
             foreach (var step in new[] { new Vector3(motion.x, 0, 0), new Vector3(0, motion.y, 0), new Vector3(0, 0, motion.z) })
             {
                 float free = 0, blocked = 1;
@@ -52,18 +54,14 @@ namespace UnityEngine
                 transform.position += step * free;
             }
         }
-
-        bool Blocked(Vector3 step) => Physics.Colliders().Any(c =>
-            !c.isTrigger && c.transform.root != transform.root && Overlaps(c, transform.position + step));
     }
 
     [Flags]
     public enum RigidbodyConstraints
     {
         None = 0,
-        FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
+        FreezePosition = 14,
         FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-        FreezePosition = FreezePositionX | FreezePositionY | FreezePositionZ,
     }
 
     /// <summary>Only holds its constraints: nothing here falls.</summary>
