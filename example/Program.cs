@@ -23,6 +23,7 @@ public static class Play
     public static string Begin()
     {
         Scenes.Register();
+        NoInput();
         Engine.Load("Menu");
         Engine.Frame();
         return Screen();
@@ -38,9 +39,7 @@ public static class Play
         if (words.SequenceEqual(new[] { "look" })) return Look();
         int frames = 1, first = 0;
         if (words.Length > 0 && int.TryParse(words[0], out int count)) (frames, first) = (count, 1);
-        Input.buttonsDown.Clear();
-        Input.keysHeld.Clear();
-        Input.axes.Clear();
+        NoInput();
         string click = null;
         for (int i = first; i < words.Length; i++)
         {
@@ -65,12 +64,18 @@ public static class Play
             if (frame == frames - 1 && scene != SceneManager.activeScene && !Engine.quit)
             {
                 // A scene loaded on the last frame is shown after its own first frame, with no input.
-                Input.keysHeld.Clear();
-                Input.axes.Clear();
+                NoInput();
                 Engine.Frame();
             }
         }
         return said.Append(Screen()).ToString();
+    }
+
+    static void NoInput()
+    {
+        Input.buttonsDown.Clear();
+        Input.keysHeld.Clear();
+        Input.axes.Clear();
     }
 
     static System.Collections.Generic.IEnumerable<GameObject> Live() => Engine.Objects.Where(o => o.activeInHierarchy);

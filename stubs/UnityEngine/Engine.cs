@@ -20,14 +20,11 @@ namespace UnityEngine
         public static IReadOnlyList<GameObject> Objects => objects;
         public static bool quit { get; private set; }
 
-        /// <summary>Clears everything, kept objects, input and the cursor too, and builds the first scene.</summary>
+        /// <summary>Clears everything, kept objects and the cursor too, and builds the first scene.</summary>
         public static void Load(string sceneName)
         {
             objects.ToList().ForEach(Kill);
             Physics.touching.Clear();
-            Input.buttonsDown.Clear();
-            Input.keysHeld.Clear();
-            Input.axes.Clear();
             quit = quitting = false;
             Cursor.lockState = CursorLockMode.None;
             sceneToLoad = sceneName;
@@ -67,7 +64,7 @@ namespace UnityEngine
                 sceneToLoad = null;
                 objects.Where(o => o.transform.parent == null && !o.kept).ToList().ForEach(Kill);
                 SceneManager.builders[SceneManager.activeScene]();
-                objects.ToList().ForEach(Awake);
+                objects.Where(o => o.transform.parent == null).ToList().ForEach(Awake);
                 doomed.ToList().ForEach(Kill);
             }
             quit = quitting;
