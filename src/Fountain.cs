@@ -29,7 +29,7 @@ public class Fountain : MonoBehaviour
     {
         // Only a held item named Coin from a Wobby-tagged object is accepted. gotItem limits the
         // spawn to once, since this object stays.
-        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto.name == "Coin")
+        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Coin")
         {
             ItemManagement.Instance.objeto = null;
             Destroy(coso);

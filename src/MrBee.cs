@@ -29,7 +29,7 @@ public class MrBee : MonoBehaviour
     {
         // Accepts only a held item named Bee Hive, from a Swaggy-tagged object inside the trigger.
         // gotItem limits this to once.
-        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto.name == "Bee Hive")
+        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Bee Hive")
         {
             ItemManagement.Instance.objeto = null;
             Destroy(coso);

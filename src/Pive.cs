@@ -29,7 +29,7 @@ public class Pive : MonoBehaviour
     void Update()
     {
         // A Toots-tagged object with a held Snake starts the sequence; no prefab spawns here.
-        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto.name == "Snake")
+        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Snake")
         {
             ItemManagement.Instance.objeto = null;
             Destroy(coso);

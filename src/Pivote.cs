@@ -28,7 +28,7 @@ public class Pivote : MonoBehaviour
     void Update()
     {
         // A held Sword from a Toots-tagged object inside the trigger triggers the trade once.
-        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto.name == "Sword")
+        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Sword")
         {
             ItemManagement.Instance.objeto = null;
             Destroy(coso);

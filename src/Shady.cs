@@ -30,7 +30,7 @@ public class Shady : MonoBehaviour
     {
         // Accepts a held Coin from a Wobby-tagged object inside the trigger. gotItem limits the
         // spawn to once, since this object stays.
-        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto.name == "Coin")
+        if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Coin")
         {
             ItemManagement.Instance.objeto = null;
             Destroy(coso);

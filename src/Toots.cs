@@ -27,7 +27,7 @@ public class Toots : MonoBehaviour
     {
         // Fire3 with a Toots-tagged object inside hands over the held item once. The object is
         // attached at child 1's pose.
-        if (inside && Input.GetButtonDown("Fire3") && gotItem == false)
+        if (inside && Input.GetButtonDown("Fire3") && gotItem == false && ItemManagement.Instance.objeto != null)
         {
             coso.transform.SetParent(transform);
             coso.transform.position = transform.GetChild(1).position;

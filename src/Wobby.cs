@@ -26,8 +26,8 @@ public class Wobby : MonoBehaviour
 
     private void Update() 
     {
-        // Nothing here resets gotItem, so only the first press inside a zone attaches an item.
-        if (this.inside && Input.GetButtonDown("Fire3") && (!this.gotItem)) 
+        // Nothing here resets gotItem, so only the first press inside a zone with an item held attaches one.
+        if (this.inside && Input.GetButtonDown("Fire3") && (!this.gotItem) && ItemManagement.Instance.objeto != null) 
         {
             this.coso.transform.SetParent(this.transform);
             // Child 1 serves as the hold point; children 3 and 4 are the swapped indicators.

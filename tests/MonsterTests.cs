@@ -23,6 +23,11 @@ public class MonsterTests
         Assert.Contains("Held: Coin", Game.Then("Fire3", ""));
         Assert.Equal(6, Game.Find("Wobby").transform.childCount);
         Assert.Equal(1, manager.totalPoints);
+
+        Game.Run("click PlayGame", "Vertical=1", "16 Horizontal=-1", "Fire1", "36 Vertical=1", "Fire2", "Fire3");
+        Assert.Null(Game.Find("Rose").transform.parent);
+        Game.Then("Fire1", "Fire3", "");
+        Assert.Equal(("Rose", 100, "Sexy"), (GameManager.Instance.swaggyItem, GameManager.Instance.swaggyPoints, GameManager.Instance.swaggySpecial));
     }
 
     [Fact]

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 public class TradeTests
@@ -8,8 +10,12 @@ public class TradeTests
         Assert.Contains("Held: Stick", Game.Run("click PlayGame", "Vertical=1", "8 Horizontal=1", "Fire1", "11 Vertical=1", "40 Horizontal=1", "6 Vertical=1", "Fire3", ""));
         Assert.Null(Game.Find("Crown"));
 
-        Game.Then("6 Vertical=-1", "Fire2", "24 Horizontal=-1", "11 Vertical=-1", "Fire1", "11 Vertical=1", "24 Horizontal=1", "6 Vertical=1");
-        Assert.Contains("Held: None", Game.Then("Fire3"));
+        var errors = new StringWriter();
+        Console.SetError(errors);
+        Game.Then("6 Vertical=-1", "Fire2", "24 Horizontal=-1", "11 Vertical=-1", "Fire1", "11 Vertical=1", "24 Horizontal=1", "6 Vertical=1", "Fire2", "Fire3");
+        Assert.Null(Game.Find("Crown"));
+        Assert.Empty(errors.ToString());
+        Assert.Contains("Held: None", Game.Then("Fire1", "Fire3"));
         Assert.Null(Game.Find("Sword"));
         Assert.Equal((24, 0.25f, 7), (Game.At("Crown").x, Game.At("Crown").y, Game.At("Crown").z));
         Assert.Equal(90, Game.Find("Pivote").transform.eulerAngles.x, 3);
