@@ -7,7 +7,7 @@ public class Pive : MonoBehaviour
     private GameObject coso;
     public Transform cara;
     public float cont;
-    private bool precky;
+    private bool tippedOver;
 
     private void OnTriggerEnter(Collider other)
     {
@@ -44,16 +44,16 @@ public class Pive : MonoBehaviour
             transform.Translate(Vector3.down * 5 * Time.deltaTime);
             transform.Translate(Vector3.forward * 5 * Time.deltaTime);
         }
-        // Runs once, guarded by precky. If cont starts at zero or below, it fires on the first
+        // Runs once, guarded by tippedOver. If cont starts at zero or below, it fires on the first
         // frame.
-        if(cont <= 0 && precky == false)
+        if(cont <= 0 && tippedOver == false)
         {
             transform.GetChild(0).gameObject.SetActive(false);
             transform.GetChild(3).gameObject.SetActive(false);
             transform.GetChild(4).gameObject.SetActive(false);
             transform.Rotate(90, 0, 0);
             Instantiate(cara, transform.position, transform.rotation);
-            precky = true;
+            tippedOver = true;
         }
     }
 
