@@ -4,7 +4,7 @@ public class Behive : MonoBehaviour
 {
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
     public Transform item;
     public Transform spawnPoint;
 
@@ -14,7 +14,7 @@ public class Behive : MonoBehaviour
         {
             inside = true;
             // Remembered so Update can destroy the object that entered.
-            coso = other.gameObject;
+            entered = other.gameObject;
         }
     }
     private void OnTriggerExit(Collider other)
@@ -22,7 +22,7 @@ public class Behive : MonoBehaviour
         if (other.tag == "Toots")
         {
             inside = false;
-            coso = null;
+            entered = null;
         }
     }
 
@@ -33,7 +33,7 @@ public class Behive : MonoBehaviour
         if (inside && Input.GetButtonDown("Fire3") && !gotItem)
         {
             ItemManagement.Instance.objeto = null;
-            Destroy(coso);
+            Destroy(entered);
             gotItem = true;
             Instantiate(item, spawnPoint.position, spawnPoint.rotation);
             Destroy(gameObject);

@@ -4,7 +4,7 @@ public class MrBee : MonoBehaviour
 {
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
     public Transform item;
     public Transform spawnPoint;
 
@@ -13,7 +13,7 @@ public class MrBee : MonoBehaviour
         if (other.tag == "Swaggy")
         {
             inside = true;
-            coso = other.gameObject;
+            entered = other.gameObject;
         }
     }
     private void OnTriggerExit(Collider other)
@@ -21,7 +21,7 @@ public class MrBee : MonoBehaviour
         if (other.tag == "Swaggy")
         {
             inside = false;
-            coso = null;
+            entered = null;
         }
     }
 
@@ -32,7 +32,7 @@ public class MrBee : MonoBehaviour
         if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Bee Hive")
         {
             ItemManagement.Instance.objeto = null;
-            Destroy(coso);
+            Destroy(entered);
             gotItem = true;
             Instantiate(item, spawnPoint.position, spawnPoint.rotation);
             // Child 10 is hidden after the trade, so the child order must keep index 10.

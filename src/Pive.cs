@@ -4,7 +4,7 @@ public class Pive : MonoBehaviour
 {
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
     public Transform cara;
     public float cont;
     private bool tippedOver;
@@ -14,7 +14,7 @@ public class Pive : MonoBehaviour
         if (other.tag == "Toots")
         {
             inside = true;
-            coso = other.gameObject;
+            entered = other.gameObject;
         }
     }
     private void OnTriggerExit(Collider other)
@@ -22,7 +22,7 @@ public class Pive : MonoBehaviour
         if (other.tag == "Toots")
         {
             inside = false;
-            coso = null;
+            entered = null;
         }
     }
 
@@ -32,7 +32,7 @@ public class Pive : MonoBehaviour
         if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Snake")
         {
             ItemManagement.Instance.objeto = null;
-            Destroy(coso);
+            Destroy(entered);
             gotItem = true;
         }
 

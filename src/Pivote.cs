@@ -4,7 +4,7 @@ public class Pivote : MonoBehaviour
 {
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
     public Transform item;
     public Transform spawnPoint;
 
@@ -13,7 +13,7 @@ public class Pivote : MonoBehaviour
         if (other.tag == "Toots")
         {
             inside = true;
-            coso = other.gameObject;
+            entered = other.gameObject;
         }
     }
     private void OnTriggerExit(Collider other)
@@ -21,7 +21,7 @@ public class Pivote : MonoBehaviour
         if (other.tag == "Toots")
         {
             inside = false;
-            coso = null;
+            entered = null;
         }
     }
 
@@ -31,7 +31,7 @@ public class Pivote : MonoBehaviour
         if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Sword")
         {
             ItemManagement.Instance.objeto = null;
-            Destroy(coso);
+            Destroy(entered);
             gotItem = true;
             Instantiate(item, spawnPoint.position, spawnPoint.rotation);
             // Tipped 90 degrees on X and child 6 hidden, so the child order must keep index 6.

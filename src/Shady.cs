@@ -5,7 +5,7 @@ public class Shady : MonoBehaviour
 
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
     public Transform item;
     public Transform spawnPoint;
 
@@ -14,7 +14,7 @@ public class Shady : MonoBehaviour
         if (other.tag == "Wobby")
         {
             inside = true;
-            coso = other.gameObject;
+            entered = other.gameObject;
         }
     }
     private void OnTriggerExit(Collider other)
@@ -22,7 +22,7 @@ public class Shady : MonoBehaviour
         if (other.tag == "Wobby")
         {
             inside = false;
-            coso = null;
+            entered = null;
         }
     }
 
@@ -33,7 +33,7 @@ public class Shady : MonoBehaviour
         if (inside && Input.GetButtonDown("Fire3") && !gotItem && ItemManagement.Instance.objeto != null && ItemManagement.Instance.objeto.name == "Coin")
         {
             ItemManagement.Instance.objeto = null;
-            Destroy(coso);
+            Destroy(entered);
             gotItem = true;
             Instantiate(item, spawnPoint.position, spawnPoint.rotation);
         }

@@ -4,7 +4,7 @@ public class Snake : MonoBehaviour
 {
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
     public Transform item;
     public Transform spawnPoint;
 
@@ -13,7 +13,7 @@ public class Snake : MonoBehaviour
         if (other.tag == "Toots")
         {
             inside = true;
-            coso = other.gameObject;
+            entered = other.gameObject;
         }
     }
     private void OnTriggerExit(Collider other)
@@ -21,7 +21,7 @@ public class Snake : MonoBehaviour
         if (other.tag == "Toots")
         {
             inside = false;
-            coso = null;
+            entered = null;
         }
     }
 
@@ -32,7 +32,7 @@ public class Snake : MonoBehaviour
         if (inside && Input.GetButtonDown("Fire3") && !gotItem)
         {
             ItemManagement.Instance.objeto = null;
-            Destroy(coso);
+            Destroy(entered);
             gotItem = true;
             Instantiate(item, spawnPoint.position, spawnPoint.rotation);
             Destroy(gameObject);

@@ -4,14 +4,14 @@ public class Swaggy : MonoBehaviour
 {
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
 
     private void OnTriggerEnter(Collider other)
     {
         if(other.tag == "Swaggy")
         {
             inside = true;
-            coso = other.gameObject;
+            entered = other.gameObject;
         }
     }
     private void OnTriggerExit(Collider other)
@@ -19,7 +19,7 @@ public class Swaggy : MonoBehaviour
         if (other.tag == "Swaggy")
         {
             inside = false;
-            coso = null;
+            entered = null;
         }
     }
 
@@ -29,9 +29,9 @@ public class Swaggy : MonoBehaviour
         // attached at child 1's pose.
         if (inside && Input.GetButtonDown("Fire3") && gotItem == false && ItemManagement.Instance.objeto != null)
         {
-            coso.transform.SetParent(transform);
-            coso.transform.position = transform.GetChild(1).position;
-            coso.transform.rotation = transform.GetChild(1).rotation;
+            entered.transform.SetParent(transform);
+            entered.transform.position = transform.GetChild(1).position;
+            entered.transform.rotation = transform.GetChild(1).rotation;
             gotItem = true;
             // Child 3 is hidden and child 4 shown as the handed-over state.
             transform.GetChild(3).gameObject.SetActive(false);

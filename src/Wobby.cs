@@ -5,14 +5,14 @@ public class Wobby : MonoBehaviour
 {
     private bool inside;
     private bool gotItem;
-    private GameObject coso;
+    private GameObject entered;
 
     private void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Wobby") 
         {
             this.inside = true;
-            this.coso = other.gameObject;
+            this.entered = other.gameObject;
         } 
     }
 
@@ -20,7 +20,7 @@ public class Wobby : MonoBehaviour
     {
         if (other.tag == "Wobby"){
             this.inside = false;
-            this.coso = null;
+            this.entered = null;
         }
     }
 
@@ -29,10 +29,10 @@ public class Wobby : MonoBehaviour
         // Nothing here resets gotItem, so only the first press inside a zone with an item held attaches one.
         if (this.inside && Input.GetButtonDown("Fire3") && (!this.gotItem) && ItemManagement.Instance.objeto != null) 
         {
-            this.coso.transform.SetParent(this.transform);
+            this.entered.transform.SetParent(this.transform);
             // Child 1 serves as the hold point; children 3 and 4 are the swapped indicators.
-            this.coso.transform.position = this.transform.GetChild(1).position;
-            this.coso.transform.rotation = this.transform.GetChild(1).rotation;
+            this.entered.transform.position = this.transform.GetChild(1).position;
+            this.entered.transform.rotation = this.transform.GetChild(1).rotation;
 
             this.gotItem = true;
 
